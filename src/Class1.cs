@@ -1,4 +1,4 @@
-using DMI;
+using QUAMERA;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -148,7 +148,7 @@ namespace GetFilesSFTP
             TransferOperationResult transferResult;
             string mask = getFileMask();
 
-            DMIConsole.WriteLine("dirIn : " + dirIn);
+            QUAMERAConsole.WriteLine("dirIn : " + dirIn);
             transferResult = session.GetFiles(mask, dirIn, false, transferOptions);
 
             // Throw on any error
@@ -157,7 +157,7 @@ namespace GetFilesSFTP
             foreach (TransferEventArgs transfer in transferResult.Transfers)
             {
                 _files.Add(transfer.Destination);
-                DMIConsole.WriteLine("Fichier téléchargé : " + transfer.FileName);
+                QUAMERAConsole.WriteLine("Fichier téléchargé : " + transfer.FileName);
             }
             session.Close();
         }
@@ -172,7 +172,7 @@ namespace GetFilesSFTP
 
             // List files with name containing the establishment number
             foreach (RemoteFileInfo fileInfo in directory.Files)
-                if (fileInfo.Name.Contains(_numEtab)) DMIConsole.WriteLine(fileInfo.Name);
+                if (fileInfo.Name.Contains(_numEtab)) QUAMERAConsole.WriteLine(fileInfo.Name);
 
             session.Close();
         }
@@ -194,7 +194,7 @@ namespace GetFilesSFTP
             {
                 if(_dirIn == string.Empty)
                 {
-                    _dirIn = DMIFileNameFunctions.AddToApplicationStartupPath("filesIN");
+                    _dirIn = QUAMERAFileNameFunctions.AddToApplicationPath("filesIN");
                     if (!Directory.Exists(_dirIn)) Directory.CreateDirectory(_dirIn);
                     if (_dirIn[_dirIn.Length-1] != '\\' & _dirIn[_dirIn.Length - 1] != '/') _dirIn += "\\";
                 }
@@ -208,7 +208,7 @@ namespace GetFilesSFTP
             {
                 if (_dirFileToTreat == string.Empty)
                 {
-                    _dirFileToTreat = DMIFileNameFunctions.AddToApplicationStartupPath("filesToTreat");
+                    _dirFileToTreat = QUAMERAFileNameFunctions.AddToApplicationPath("filesToTreat");
                     if (!Directory.Exists(_dirFileToTreat)) Directory.CreateDirectory(_dirFileToTreat);
                 }
                 return _dirFileToTreat;
@@ -226,7 +226,7 @@ namespace GetFilesSFTP
         string _publickeyFingerprint="";
         public static string getdefautPPKpathFileName()
         {
-            return DMIFileNameFunctions.AddToApplicationStartupPath(defautPPKname);
+            return QUAMERAFileNameFunctions.AddToApplicationPath(defautPPKname);
         }
 
         public FTPGalmevex2018(string numEtab, string ppkFileName, string publickeyFingerprint)
@@ -280,9 +280,9 @@ namespace GetFilesSFTP
             }
             if (f != string.Empty)
             {
-                DMIFileFunctions.copy(DMIFileNameFunctions.Concat(dirIn, f), DMIFileNameFunctions.Concat(dirFileToTreat, f));
-                DMIConsole.WriteLine("Fichier à traiter " + f);
-                DMIConsole.Flush();
+                QUAMERAFileFunctions.copy(QUAMERAFileNameFunctions.Concat(dirIn, f), QUAMERAFileNameFunctions.Concat(dirFileToTreat, f));
+                QUAMERAConsole.WriteLine("Fichier à traiter " + f);
+                QUAMERAConsole.Flush();
                 return true;
             }
             else return false;
@@ -327,9 +327,9 @@ namespace GetFilesSFTP
             if (oldfileInfo != null) rfiles.Add(oldfileInfo.pathFileName);
             foreach (string f in obsolef)
             {
-                string newDir = DMIFileNameFunctions.Concat(Path.GetDirectoryName(f), "ancien_Non_transfer");
-                newDir = DMIFileNameFunctions.Concat(newDir, Path.GetFileName(f));
-                DMIFileFunctions.move(f, newDir);
+                string newDir = QUAMERAFileNameFunctions.Concat(Path.GetDirectoryName(f), "ancien_Non_transfer");
+                newDir = QUAMERAFileNameFunctions.Concat(newDir, Path.GetFileName(f));
+                QUAMERAFileFunctions.move(f, newDir);
             }
             return rfiles;
         }
@@ -383,7 +383,7 @@ namespace GetFilesSFTP
             foreach (string f in _files)
             {
                 string d = f.Substring(8);
-                d = DMIString.DelNoNum(d);
+                d = QUAMERAString.DelNoNum(d);
                 if (long.Parse(d) > dateMAX)
                 {
                     fmax = f;
@@ -392,8 +392,8 @@ namespace GetFilesSFTP
             }
             if (fmax != string.Empty)
             {
-                File.Copy(DMIFileNameFunctions.Concat(dirIn, fmax), DMIFileNameFunctions.Concat(dirFileToTreat, fmax));
-                DMIConsole.WriteLine("Fichier à traiter " + fmax);
+                File.Copy(QUAMERAFileNameFunctions.Concat(dirIn, fmax), QUAMERAFileNameFunctions.Concat(dirFileToTreat, fmax));
+                QUAMERAConsole.WriteLine("Fichier à traiter " + fmax);
                 return true;
             }
             else return false;
@@ -450,7 +450,7 @@ namespace GetFilesSFTP
 
         private void renameFileOfDir(string dir)
         {
-            string[] files = DMIFileFunctions.getFilesOfDir(dir, "*", false);
+            string[] files = QUAMERAFileFunctions.getFilesOfDir(dir, "*", false);
             foreach(string f in files)
             renameFile2018To2017(f, true);
         }
@@ -470,7 +470,7 @@ namespace GetFilesSFTP
             {
                 renameFile2018To2017(f, true);
                 if (dir == string.Empty) dir = Path.GetDirectoryName(f);
-                DMIConsole.WriteLine("Fichier à transférer : " + Path.GetFileName(f));
+                QUAMERAConsole.WriteLine("Fichier à transférer : " + Path.GetFileName(f));
             }
             transferFilesOfDir(dir);
         }
@@ -480,15 +480,15 @@ namespace GetFilesSFTP
             string fname2018 = Path.GetFileName(pathfileName2018);
             string fname2017 = FileInfoOcc.from2018To2017(fname2018);
             string localdir = Path.GetDirectoryName(pathfileName2018);
-            string newPathfiename2017 = DMIFileNameFunctions.ReplaceFileName(pathfileName2018, fname2017);
+            string newPathfiename2017 = QUAMERAFileNameFunctions.ReplaceFileName(pathfileName2018, fname2017);
 
             if(saveaCopy)
             {
                 string src = pathfileName2018;
-                string dest = DMIFileNameFunctions.Concat(localdir, "sended", fname2018);
+                string dest = QUAMERAFileNameFunctions.Concat(localdir, "sended", fname2018);
                 try
                 {
-                    DMIFileFunctions.copy(src, dest);//fine to not copy
+                    QUAMERAFileFunctions.copy(src, dest);//fine to not copy
                 }
                 catch { }
             }

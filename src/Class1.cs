@@ -260,11 +260,11 @@ namespace GetFilesSFTP
         {
             string f=string.Empty;
             int m=0;
-            if (_files.Count == 1)
+            if (_files.Count >= 1)
             {
                 foreach(string ff in _files)
                 {
-                    string[] tf=ff.Split('_');
+                    string[] tf=Path.GetFileName(ff).Split('_');
                     int mm=0;
 
                     string[] tf1 = tf[0].Split('.');
@@ -273,7 +273,7 @@ namespace GetFilesSFTP
                     int.TryParse(t, out mm);
                     if (mm>=m)
                     {
-                        f=ff;
+                        f=Path.GetFileName(ff);
                         m=mm;
                     }
                 }
@@ -382,11 +382,11 @@ namespace GetFilesSFTP
             long dateMAX = 0;
             foreach (string f in _files)
             {
-                string d = f.Substring(8);
+                string d = Path.GetFileName(f).Substring(8);
                 d = QUAMERAString.DelNoNum(d);
                 if (long.Parse(d) > dateMAX)
                 {
-                    fmax = f;
+                    fmax = Path.GetFileName(f);
                     dateMAX = long.Parse(d);
                 }
             }

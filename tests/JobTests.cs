@@ -23,6 +23,7 @@ namespace GetFilesSFTP.Tests
         protected static readonly string DirIn = FTPGalmevex.dirIn.TrimEnd('\\');
         protected const string Newest = "F3505780.20180621_0698752E.csv";
         protected FormSFTP form;
+        readonly string savedIni = File.ReadAllText(Ini);
 
         protected FormTest()
         {
@@ -36,6 +37,7 @@ namespace GetFilesSFTP.Tests
         public void Dispose()
         {
             form?.Dispose();
+            File.WriteAllText(Ini, savedIni);
         }
 
         protected FormSFTP Open(params string[] args)
@@ -77,7 +79,6 @@ namespace GetFilesSFTP.Tests
         [Fact]
         public void OpenWindow_ShowsLogPpkAndFingerprint()
         {
-            string saved = File.ReadAllText(Ini);
             Open();
             Assert.Equal("Galmevex transfert SFTP", form.Text);
             Assert.Contains("Args", Log);
@@ -86,15 +87,8 @@ namespace GetFilesSFTP.Tests
             Assert.Equal(new IniFile(Ini).GetValue("general", "publickeyfingerprint", null), Get<TextBox>("textBoxkeyFingerprint").Text);
             form.Dispose();
             File.Delete(Ini);
-            try
-            {
-                Open();
-                Assert.Equal("ssh-rsa 1024 4c:45:ad:02:96:fe:1f:1b:13:95:57:4d:47:a0:7a:1c", Get<TextBox>("textBoxkeyFingerprint").Text);
-            }
-            finally
-            {
-                File.WriteAllText(Ini, saved);
-            }
+            Open();
+            Assert.Equal("ssh-rsa 1024 4c:45:ad:02:96:fe:1f:1b:13:95:57:4d:47:a0:7a:1c", Get<TextBox>("textBoxkeyFingerprint").Text);
         }
 
         [Fact]
@@ -218,31 +212,23 @@ namespace GetFilesSFTP.Tests
         [Fact]
         public void SaveFingerprint_ConfirmedIsShownAtNextStart()
         {
-            string saved = File.ReadAllText(Ini);
-            try
+            Open();
+            Click("configurationToolStripMenuItem");
+            Get<TextBox>("textBoxkeyFingerprint").Text = "ssh-rsa 2048 01:02";
+            Timer confirm = new Timer { Interval = 200 };
+            confirm.Tick += (s, e) =>
             {
-                Open();
-                Click("configurationToolStripMenuItem");
-                Get<TextBox>("textBoxkeyFingerprint").Text = "ssh-rsa 2048 01:02";
-                Timer confirm = new Timer { Interval = 200 };
-                confirm.Tick += (s, e) =>
+                foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
                 {
-                    foreach (Form dialog in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
-                    {
-                        confirm.Stop();
-                        dialog.DialogResult = DialogResult.OK;
-                    }
-                };
-                confirm.Start();
-                Click("buttonSaveFingerprint");
-                form.Dispose();
-                Open();
-                Assert.Equal("ssh-rsa 2048 01:02", Get<TextBox>("textBoxkeyFingerprint").Text);
-            }
-            finally
-            {
-                File.WriteAllText(Ini, saved);
-            }
+                    confirm.Stop();
+                    dialog.DialogResult = DialogResult.OK;
+                }
+            };
+            confirm.Start();
+            Click("buttonSaveFingerprint");
+            form.Dispose();
+            Open();
+            Assert.Equal("ssh-rsa 2048 01:02", Get<TextBox>("textBoxkeyFingerprint").Text);
         }
 
         // The "Test" button's file picker only names the folder; this starts from the call behind it.

@@ -140,26 +140,31 @@ namespace GetFilesSFTP
             _files.Clear();
 
             Session session = connect();
-
-            // Copy files
-            TransferOptions transferOptions = new TransferOptions();
-            transferOptions.TransferMode = TransferMode.Binary;
-
-            TransferOperationResult transferResult;
-            string mask = getFileMask();
-
-            QUAMERAConsole.WriteLine("dirIn : " + dirIn);
-            transferResult = session.GetFiles(mask, dirIn, false, transferOptions);
-
-            // Throw on any error
-            transferResult.Check();
-            // Print results
-            foreach (TransferEventArgs transfer in transferResult.Transfers)
+            try
             {
-                _files.Add(transfer.Destination);
-                QUAMERAConsole.WriteLine("Fichier téléchargé : " + transfer.FileName);
+                // Copy files
+                TransferOptions transferOptions = new TransferOptions();
+                transferOptions.TransferMode = TransferMode.Binary;
+
+                TransferOperationResult transferResult;
+                string mask = getFileMask();
+
+                QUAMERAConsole.WriteLine("dirIn : " + dirIn);
+                transferResult = session.GetFiles(mask, dirIn, false, transferOptions);
+
+                // Throw on any error
+                transferResult.Check();
+                // Print results
+                foreach (TransferEventArgs transfer in transferResult.Transfers)
+                {
+                    _files.Add(transfer.Destination);
+                    QUAMERAConsole.WriteLine("Fichier téléchargé : " + transfer.FileName);
+                }
             }
-            session.Close();
+            finally
+            {
+                session.Close();
+            }
         }
         public void transfertFiles()
         {
@@ -168,13 +173,18 @@ namespace GetFilesSFTP
         public void list()
         {
             WinSCP.Session session = connect();
-            RemoteDirectoryInfo directory = session.ListDirectory(getFTPDirectory());
+            try
+            {
+                RemoteDirectoryInfo directory = session.ListDirectory(getFTPDirectory());
 
-            // List files with name containing the establishment number
-            foreach (RemoteFileInfo fileInfo in directory.Files)
-                if (fileInfo.Name.Contains(_numEtab)) QUAMERAConsole.WriteLine(fileInfo.Name);
-
-            session.Close();
+                // List files with name containing the establishment number
+                foreach (RemoteFileInfo fileInfo in directory.Files)
+                    if (fileInfo.Name.Contains(_numEtab)) QUAMERAConsole.WriteLine(fileInfo.Name);
+            }
+            finally
+            {
+                session.Close();
+            }
         }
 
         protected virtual string getFileMask()
@@ -303,12 +313,17 @@ namespace GetFilesSFTP
         {
             List<string> rfiles = new List<string>();
             List<string> obsolef = new List<string>();
-            files.Sort();
+            // Sorted by establishment, then by date, so that each establishment's files follow one another.
+            files.Sort((a, b) =>
+            {
+                FileInfoOcc fa = FileInfoOcc.fromPathFname2018(a), fb = FileInfoOcc.fromPathFname2018(b);
+                return fa.etab != fb.etab ? string.CompareOrdinal(fa.etab, fb.etab) : fa.datetime.Date.CompareTo(fb.datetime.Date);
+            });
 
             FileInfoOcc oldfileInfo = null;
             foreach (string f in files)
             {
-                FileInfoOcc fileInfo = FileInfoOcc.fromPathFname2018(Path.GetFileName(f));
+                FileInfoOcc fileInfo = FileInfoOcc.fromPathFname2018(f);
                 if (oldfileInfo == null) oldfileInfo = fileInfo;
                 else if (fileInfo.etab != oldfileInfo.etab)
                 {
@@ -428,17 +443,22 @@ namespace GetFilesSFTP
         {
             string localFilesMask = localdir;
             WinSCP.Session session = connect();
+            try
+            {
+                WinSCP.TransferOptions transferOptions = new WinSCP.TransferOptions();
+                transferOptions.TransferMode = WinSCP.TransferMode.Binary;
 
-            WinSCP.TransferOptions transferOptions = new WinSCP.TransferOptions();
-            transferOptions.TransferMode = WinSCP.TransferMode.Binary;
+                WinSCP.TransferOperationResult transferResult;
+                string distdir = "/";
+                localFilesMask += "\\*.csv";
+                transferResult = session.PutFiles(localFilesMask, distdir, true, transferOptions);
 
-            WinSCP.TransferOperationResult transferResult;
-            string distdir = "/";
-            localFilesMask += "\\*.csv";
-            transferResult = session.PutFiles(localFilesMask, distdir, true, transferOptions);
-
-            transferResult.Check();
-            session.Close();
+                transferResult.Check();
+            }
+            finally
+            {
+                session.Close();
+            }
 
         }
 

@@ -282,7 +282,7 @@ namespace GetFilesSFTP
                     string dir = Path.GetDirectoryName(openFileDialog1.FileName);
 
                     FTPClientGalmevexToPacwan ftp = new FTPClientGalmevexToPacwan();
-                    ftp.connect();
+                    ftp.connect().Close();
                     ftp.transfer(dir, true);
                     QUAMERAConsole.WriteLine("Les fichiers du dossier " + dir + " ont été transférés");
                 }
@@ -323,7 +323,7 @@ namespace GetFilesSFTP
                 if (FTP.files.Count > 0)
                 {
                     FTPClientGalmevexToPacwan ftp = new FTPClientGalmevexToPacwan();
-                    ftp.connect();
+                    ftp.connect().Close();
                     ftp.transfer(FTP.files);
 
                 }

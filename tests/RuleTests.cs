@@ -1,3 +1,5 @@
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -21,6 +23,15 @@ namespace GetFilesSFTP.Tests
             Put(Ftp, "123456782018-06-20-23-00-00.csv", "123456782018-06-21-08-00-00.csv", "876543212018-06-22-08-00-00.csv");
             Application.Run(new FormSFTP(new[] { "12345678", "2017" }));
             Assert.Equal(new[] { "123456782018-06-21-08-00-00.csv" }, Names(FTPGalmevex.dirFileToTreat));
+        }
+
+        [Fact]
+        public void RecentFiles_NewestOfEachEtab_OlderMovedAside()
+        {
+            Put(DirIn, "F3505780.20180620_0698752E.csv", "F3505780.20180621_11111111.csv", "F3505780.20180622_0698752E.csv");
+            var files = Names(DirIn).Select(n => Path.Combine(DirIn, n)).ToList();
+            Assert.Equal(new[] { files[2], files[1] }, FTPGalmevex2018.getRecentFiles(files));
+            Assert.Equal(new[] { "F3505780.20180620_0698752E.csv" }, Names(Path.Combine(DirIn, "ancien_Non_transfer")));
         }
 
         [Theory]

@@ -504,11 +504,10 @@ namespace GetFilesSFTP
 
             if(saveaCopy)
             {
-                string src = pathfileName2018;
                 string dest = QUAMERAFileNameFunctions.Concat(localdir, "sended", fname2018);
                 try
                 {
-                    QUAMERAFileFunctions.copy(src, dest);//fine to not copy
+                    QUAMERAFileFunctions.copy(pathfileName2018, dest);//fine to not copy
                 }
                 catch { }
             }

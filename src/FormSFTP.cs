@@ -149,12 +149,12 @@ namespace GetFilesSFTP
         {
             try
             {
-                Thread threadk = new Thread(delegate ()
+                Thread thread = new Thread(delegate ()
                 {
                     getNewFile();
                     ongetNewFileEnded();
                 });
-                threadk.Start();
+                thread.Start();
             }
             catch (Exception ex)
             {
